@@ -1,0 +1,23 @@
+using Boo.Lang.Runtime;
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class ViewportHelper : MonoBehaviour
+{
+    /// <summary>
+    /// Maps 0 to 1 viewport coordinates to pixels; (0.5, 0.5) on 1920x1080 gives (960, 540).
+    /// </summary>
+    public static Vector2 NormalViewPos(Vector2 pos)
+    {
+        Vector2 result = default(Vector2);
+        result = new Vector2(pos.x * (float)Screen.width, pos.y * (float)Screen.height);
+        return result;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class OutlineGlowRendererSort : IComparer<OutlineGlowRenderer>
+{
+    public int Compare(OutlineGlowRenderer x, OutlineGlowRenderer y)
+    {
+        Vector3 cameraPos;
+        try
+        {
+            cameraPos = Camera.current.transform.position;
+        }
+        catch
+        {
+            Debug.Log("Couldn't find current camera!");
+            return 0;
+        }
+        float distanceX = (x.transform.position - cameraPos).magnitude;
+        float distanceY = (y.transform.position - cameraPos).magnitude;
+        int tmp = 1;
+        // Farther renderers compare as smaller, so sorting puts them first, drawing back to front.
+        tmp = (distanceX > distanceY) ? -1 : 1;
+        return tmp;
+    }
+}
