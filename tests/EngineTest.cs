@@ -38,6 +38,21 @@ public abstract class EngineTest
         return go.GetComponent<UIWidget>() ? go.GetComponent<UIWidget>().alpha : go.GetComponent<TweenAlpha>().value;
     }
 
+    protected static void Frame()
+    {
+        EngineHost.Frame(0.05f);
+    }
+
+    protected static int Pref(string key)
+    {
+        return PlayerPrefs.GetInt(key);
+    }
+
+    protected static void Set(string key, int value)
+    {
+        PlayerPrefs.SetInt(key, value);
+    }
+
     /// <summary>
     /// Runs frames of the given step until that many seconds have passed.
     /// </summary>

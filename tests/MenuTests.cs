@@ -65,7 +65,7 @@ public class MenuTests : EngineTest
     {
         EngineHost.SetLevels("Splash", "Menu", "Free_Ride");
         Obj("splash").AddComponent<splashSceneScript>();
-        EngineHost.Frame(0.05f);
+        Frame();
         Run(1.95f);
         Assert.Equal(0, Application.loadedLevel);
         Run(0.05f);
@@ -77,7 +77,7 @@ public class MenuTests : EngineTest
     public void CarChoiceStepsThroughTheThreeCarsAndStopsAtTheEnds()
     {
         menuScript menu = Menu();
-        EngineHost.Frame(0.05f);
+        Frame();
         Assert.Equal("1X", Text(menu.whichXComboLabel));
         Assert.Equal(new[] { true, false, false }, Array.ConvertAll(menu.cars, c => c.activeSelf));
         Assert.Equal(new[] { true, false, false }, Array.ConvertAll(menu.statsWidgets, c => c.activeSelf));
@@ -86,39 +86,23 @@ public class MenuTests : EngineTest
         Assert.True(Clickable(menu.startGameButton));
 
         menu.right_Button();
-        EngineHost.Frame(0.05f);
+        Frame();
         Assert.Equal("2X", Text(menu.whichXComboLabel));
         Assert.True(menu.lockWidgets[0].activeSelf);
         Assert.False(Clickable(menu.startGameButton));
 
         menu.right_Button();
-        EngineHost.Frame(0.05f);
+        Frame();
         Assert.Equal("4X", Text(menu.whichXComboLabel));
         Assert.False(Clickable(menu.rightButton));
+        Assert.True(menu.lockWidgets[1].activeSelf && !menu.lockWidgets[0].activeSelf);
         menu.right_Button();
-        Assert.Equal(2, PlayerPrefs.GetInt("currentChosedCarID"));
+        Assert.Equal(2, Pref("currentChosedCarID"));
 
         menu.left_Button();
         menu.left_Button();
         menu.left_Button();
-        Assert.Equal(0, PlayerPrefs.GetInt("currentChosedCarID"));
-    }
-
-    [Fact]
-    public void BoughtCarsCanStartAndCarTwoHasItsOwnLock()
-    {
-        menuScript menu = Menu();
-        PlayerPrefs.SetInt("currentChosedCarID", 1);
-        PlayerPrefs.SetInt("muscleCar1LockStatus", 1);
-        EngineHost.Frame(0.05f);
-        Assert.True(Clickable(menu.startGameButton));
-        Assert.False(menu.lockWidgets[0].activeSelf);
-
-        PlayerPrefs.SetInt("currentChosedCarID", 2);
-        EngineHost.Frame(0.05f);
-        Assert.True(menu.lockWidgets[1].activeSelf);
-        Assert.False(menu.lockWidgets[0].activeSelf);
-        Assert.False(Clickable(menu.startGameButton));
+        Assert.Equal(0, Pref("currentChosedCarID"));
     }
 
     [Fact]
@@ -126,23 +110,31 @@ public class MenuTests : EngineTest
     {
         menuScript menu = Menu();
         AudioSource sound = menu.adsource.GetComponent<AudioSource>();
-        PlayerPrefs.SetInt("currentCash_", 250000);
+        Set("currentCash_", 250000);
+        Set("currentChosedCarID", 1);
+        Frame();
         menu.checkBuyMuscle1();
-        Assert.Equal(150000, PlayerPrefs.GetInt("currentCash_"));
+        Assert.Equal(150000, Pref("currentCash_"));
         Assert.Equal("150000", Text(menu.totalCashLabel));
-        Assert.Equal(1, PlayerPrefs.GetInt("muscleCar1LockStatus"));
+        Assert.Equal(1, Pref("muscleCar1LockStatus"));
         Assert.Same(menu.succ, sound.played[0]);
+        Frame();
+        Assert.True(Clickable(menu.startGameButton));
+        Assert.False(menu.lockWidgets[0].activeSelf);
 
-        PlayerPrefs.SetInt("currentCash_", 300000);
+        Set("currentCash_", 300000);
         menu.checkBuyMuscle2();
-        Assert.Equal(0, PlayerPrefs.GetInt("currentCash_"));
-        Assert.Equal(1, PlayerPrefs.GetInt("muscleCar2LockStatus"));
+        Assert.Equal(0, Pref("currentCash_"));
+        Assert.Equal(1, Pref("muscleCar2LockStatus"));
+        Set("currentChosedCarID", 2);
+        Frame();
+        Assert.True(Clickable(menu.startGameButton));
 
-        PlayerPrefs.SetInt("currentCash_", 200000);
+        Set("currentCash_", 200000);
         menu.aiportMapButton();
-        Assert.Equal(50000, PlayerPrefs.GetInt("currentCash_"));
+        Assert.Equal(50000, Pref("currentCash_"));
         Assert.Equal("Menu", Application.loadedLevelName);
-        EngineHost.Frame(0.05f);
+        Frame();
         Assert.False(menu.airportlock.activeSelf);
         Assert.True(menu.airportplaySymbol.activeSelf);
     }
@@ -151,12 +143,12 @@ public class MenuTests : EngineTest
     public void ShopWithTooLittleCashChangesNothing()
     {
         menuScript menu = Menu();
-        PlayerPrefs.SetInt("currentCash_", 50000);
+        Set("currentCash_", 50000);
         menu.checkBuyMuscle1();
         menu.checkBuyMuscle2();
         menu.aiportMapButton();
-        Assert.Equal(50000, PlayerPrefs.GetInt("currentCash_"));
-        Assert.Equal(0, PlayerPrefs.GetInt("muscleCar1LockStatus") + PlayerPrefs.GetInt("muscleCar2LockStatus") + PlayerPrefs.GetInt("airportLock"));
+        Assert.Equal(50000, Pref("currentCash_"));
+        Assert.Equal(0, Pref("muscleCar1LockStatus") + Pref("muscleCar2LockStatus") + Pref("airportLock"));
         Assert.Equal(new[] { menu.zort, menu.zort, menu.zort }, menu.adsource.GetComponent<AudioSource>().played);
     }
 
@@ -164,7 +156,7 @@ public class MenuTests : EngineTest
     public void GoDriftShowsTheMapChooserAndFreezesTheCarRedraw()
     {
         menuScript menu = Menu();
-        EngineHost.Frame(0.05f);
+        Frame();
         menu.goDrift();
         EngineHost.Frame(0.2f);
         Assert.Equal(1f, Alpha(menu.mapChooseWidget));
@@ -177,7 +169,7 @@ public class MenuTests : EngineTest
     [Fact]
     public void MapButtonsLoadTheirLevelAfterPointEightSeconds()
     {
-        PlayerPrefs.SetInt("airportLock", 1);
+        Set("airportLock", 1);
         Action<menuScript>[] buttons = { m => m.freeRideMapButton(), m => m.dockMapButton(), m => m.aiportMapButton() };
         string[] levels = { "Free_Ride", "Dock_Daylight", "Airport_Daylight" };
         for (int i = 0; i < buttons.Length; i++)
@@ -195,25 +187,25 @@ public class MenuTests : EngineTest
     [Fact]
     public void SettingsShowCashMusicAndPanels()
     {
-        PlayerPrefs.SetInt("currentCash_", 4200);
+        Set("currentCash_", 4200);
         menuScript menu = Menu();
-        EngineHost.Frame(0.05f);
+        Frame();
         GameObject music = GameObject.Find("musicstatus");
         Assert.Equal("4200", Text(menu.totalCashLabel));
         Assert.Equal("music: on", Text(music));
         menu.musicStatus();
         Assert.Equal("music: off", Text(music));
-        Assert.Equal(1, PlayerPrefs.GetInt("musicStatus_"));
+        Assert.Equal(1, Pref("musicStatus_"));
         menu.musicStatus();
         Assert.Equal("music: on", Text(music));
-        Assert.Equal(0, PlayerPrefs.GetInt("musicStatus_"));
+        Assert.Equal(0, Pref("musicStatus_"));
 
         GameObject quit = GameObject.Find("quitPanel");
         menu.quitGameBack();
         Run(0.2f);
         Assert.Equal(0f, Alpha(quit));
         EngineHost.SetKey(KeyCode.Escape, true);
-        EngineHost.Frame(0.05f);
+        Frame();
         EngineHost.SetKey(KeyCode.Escape, false);
         Run(0.2f);
         Assert.Equal(1f, Alpha(quit));
@@ -247,11 +239,11 @@ public class MenuTests : EngineTest
         }
         entries[0].transform.position = new Vector3(0f, 0.5f, 0f);
         MainMenuScript scroller = Obj("scroller").AddComponent<MainMenuScript>();
-        EngineHost.Frame(0.05f);
+        Frame();
         Assert.Equal(2750, bg.GetComponent<UISprite>().height);
         Assert.Equal(0.711f, entries[0].transform.localScale.x, 3);
         entries[2].transform.position = new Vector3(0f, 1f, 0f);
-        EngineHost.Frame(0.05f);
+        Frame();
         Assert.Equal(2900, bg.GetComponent<UISprite>().height);
 
         scroller.MenuChange(Obj("Other"));
@@ -269,7 +261,7 @@ public class MenuTests : EngineTest
         parent.AddComponent<UIWidget>().width = 500;
         GameObject child = Obj("child", parent);
         child.AddComponent<ScaleKeeper>();
-        EngineHost.Frame(0.05f);
+        Frame();
         Assert.Equal(new Vector3(400f, 400f, 400f), child.transform.localScale);
     }
 
@@ -279,10 +271,10 @@ public class MenuTests : EngineTest
         GameObject music = Obj("music");
         AudioSource source = music.AddComponent<AudioSource>();
         music.AddComponent<musicChecker>();
-        EngineHost.Frame(0.05f);
+        Frame();
         Assert.Equal(0.1f, source.volume);
-        PlayerPrefs.SetInt("musicStatus_", 1);
-        EngineHost.Frame(0.05f);
+        Set("musicStatus_", 1);
+        Frame();
         Assert.Equal(0f, source.volume);
     }
 }
