@@ -4,54 +4,12 @@ using Xunit;
 
 public class MenuTests : EngineTest
 {
-	private static GameObject[] Objs(int count)
-	{
-		GameObject[] objs = new GameObject[count];
-		for (int i = 0; i < count; i++)
-		{
-			objs[i] = Obj("item" + i);
-		}
-		return objs;
-	}
-
-	private static GameObject Button(string name)
-	{
-		GameObject go = Obj(name);
-		go.AddComponent<BoxCollider>();
-		return go;
-	}
-
 	private static bool Clickable(GameObject button) => button.GetComponent<BoxCollider>().enabled;
 
 	private static menuScript Menu()
 	{
 		EngineHost.SetLevels("Menu", "Free_Ride", "Dock_Daylight", "Airport_Daylight");
-		menuScript menu = Obj("MenuControl").AddComponent<menuScript>();
-		menu.cars = Objs(3);
-		menu.statsWidgets = Objs(3);
-		menu.lockWidgets = Objs(2);
-		menu.whichXComboLabel = Label("combo");
-		menu.rightButton = Button("right");
-		menu.leftButton = Button("left");
-		menu.startGameButton = Button("start");
-		menu.totalCashLabel = Label("cash");
-		menu.mapChooseWidget = Obj("maps");
-		menu.airportlock = Obj("airportlock");
-		menu.airportplaySymbol = Obj("airportplay");
-		menu.adsource = Obj("ads");
-		menu.zort = new AudioClip();
-		menu.succ = new AudioClip();
-		menu.turnobj = Objs(1);
-		menu.turntable = Obj("turntable");
-		menu.ac1 = Obj("ac1");
-		menu.kapa1 = Obj("kapa1");
-		menu.adsource.AddComponent<AudioSource>();
-		Label("musicstatus");
-		foreach (string panel in new[] { "quitPanel", "ranksPanel", "cashPanel", "settingsPanel" })
-		{
-			Obj(panel);
-		}
-		return menu;
+		return Program.BuildMenu();
 	}
 
 	[Fact]
