@@ -84,25 +84,36 @@ public static class Program
     }
 
     /// <summary>
-    /// The Free_Ride round, played until its clock runs out, then back to the menu.
+    /// The round's camera: tagged MainCamera, with the camera script, the ads and the sound.
     /// </summary>
-    private static void PlayRound()
+    public static GameObject BuildCamera()
     {
         GameObject camera = Obj("Main Camera");
         camera.tag = "MainCamera";
         camera.AddComponent<CameraScript>();
         camera.AddComponent<Admobadsscript2>();
-        camera.AddComponent<AudioListener>().enabled = false;
-        camera.AddComponent<AudioSource>().enabled = false;
+        camera.AddComponent<AudioListener>();
+        camera.AddComponent<AudioSource>();
+        return camera;
+    }
 
+    public static HUDScript BuildHud()
+    {
         HUDScript hud = Obj("HUD").AddComponent<HUDScript>();
         hud.stuntScore = Obj("StuntScore", hud.gameObject).AddComponent<TextMesh>().transform;
         hud.totalScore = Obj("TotalScore", hud.gameObject).AddComponent<TextMesh>().transform;
-        hud.gameObject.SetActive(false);
+        return hud;
+    }
 
+    /// <summary>
+    /// ControlScript with the three car prefabs; the HUD waits, inactive, for the spawned car.
+    /// </summary>
+    public static ControlScript BuildControl(GameObject camera, HUDScript hud)
+    {
         ControlScript control = Obj("GlobalControl").AddComponent<ControlScript>();
         control.mainCam = camera.transform;
         control.hud = hud.transform;
+        hud.gameObject.SetActive(false);
         control.vehicles = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
@@ -111,7 +122,11 @@ public static class Program
             control.vehicles[i].AddComponent<Rigidbody>();
             EngineHost.MakePrefab(control.vehicles[i]);
         }
+        return control;
+    }
 
+    public static driftGUIScript BuildDriftGui(GameObject camera)
+    {
         driftGUIScript gui = Obj("UI Root").AddComponent<driftGUIScript>();
         gui.adsObj = camera;
         gui.driftGUIWidget = Obj("DriftWidget");
@@ -122,19 +137,55 @@ public static class Program
         gui.menuWidget = Obj("PauseMenu");
         gui.totalDriftPoints = Label("TotalDriftPoints");
         gui.gameEndStatusWidget = Obj("GameEndStatus");
+        return gui;
+    }
 
+    /// <summary>
+    /// The countdown, with its four labels under one parent, hidden until it shows them.
+    /// </summary>
+    public static gameStarterCounter BuildCounter(GameObject camera)
+    {
         gameStarterCounter counter = Obj("Counter").AddComponent<gameStarterCounter>();
         counter.cam = camera;
         counter.loadingWidget = Label("Loading");
-        GameObject numbers = Obj("Numbers");
-        counter.CounterLabels = new[] { Label("Go0", numbers), Label("Go1", numbers), Label("Go2", numbers), Label("Go3", numbers) };
+        GameObject numbers = Label("Numbers");
+        counter.CounterLabels = new GameObject[4];
+        for (int i = 0; i < 4; i++)
+        {
+            counter.CounterLabels[i] = Label("Count" + i, numbers);
+            counter.CounterLabels[i].GetComponent<UILabel>().alpha = 0f;
+        }
+        return counter;
+    }
 
+    /// <summary>
+    /// The touch controls, whose buttons stay hidden until guiButtons_JS shows them.
+    /// </summary>
+    public static guiButtons_JS BuildTouchControls()
+    {
         guiButtons_JS buttons = Obj("Controls").AddComponent<guiButtons_JS>();
         buttons.gas_Button = Obj("Gas");
         buttons.brake_Button = Obj("Brake");
         buttons.rightAxis_Button = Obj("SteerRight");
         buttons.leftAxis_Button = Obj("SteerLeft");
+        foreach (GameObject button in new[] { buttons.gas_Button, buttons.brake_Button, buttons.rightAxis_Button, buttons.leftAxis_Button })
+        {
+            button.SetActive(false);
+        }
+        return buttons;
+    }
 
+    /// <summary>
+    /// The Free_Ride round, played until its clock runs out, then back to the menu.
+    /// </summary>
+    private static void PlayRound()
+    {
+        GameObject camera = BuildCamera();
+        HUDScript hud = BuildHud();
+        BuildControl(camera, hud);
+        driftGUIScript gui = BuildDriftGui(camera);
+        BuildCounter(camera);
+        guiButtons_JS buttons = BuildTouchControls();
         Frame();
         VehicleParent car = GameObject.Find("Car" + PlayerPrefs.GetInt("currentChosedCarID") + "(Clone)").GetComponent<VehicleParent>();
         car.oneGrounded = true;
@@ -185,21 +236,21 @@ public static class Program
         }
     }
 
-    private static GameObject Obj(string name, GameObject parent = null)
+    public static GameObject Obj(string name, GameObject parent = null)
     {
         GameObject go = new GameObject(name);
         go.transform.parent = parent ? parent.transform : null;
         return go;
     }
 
-    private static GameObject Label(string name, GameObject parent = null)
+    public static GameObject Label(string name, GameObject parent = null)
     {
         GameObject go = Obj(name, parent);
         go.AddComponent<UILabel>();
         return go;
     }
 
-    private static string Text(GameObject label)
+    public static string Text(GameObject label)
     {
         return label.GetComponent<UILabel>().text;
     }

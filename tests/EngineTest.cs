@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Program;
 
 // The engine stand-in holds static state, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -13,22 +14,6 @@ public abstract class EngineTest
 	{
 		EngineHost.Reset();
 	}
-
-	protected static GameObject Obj(string name, GameObject parent = null)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent ? parent.transform : null;
-		return go;
-	}
-
-	protected static GameObject Label(string name, GameObject parent = null)
-	{
-		GameObject go = Obj(name, parent);
-		go.AddComponent<UILabel>();
-		return go;
-	}
-
-	protected static string Text(GameObject label) => label.GetComponent<UILabel>().text;
 
 	protected static float Alpha(GameObject go) => go.GetComponent<UIWidget>() ? go.GetComponent<UIWidget>().alpha : go.GetComponent<TweenAlpha>().value;
 

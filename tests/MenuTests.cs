@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static Program;
 
 public class MenuTests : EngineTest
 {
@@ -9,7 +10,7 @@ public class MenuTests : EngineTest
 	private static menuScript Menu()
 	{
 		EngineHost.SetLevels("Menu", "Free_Ride", "Dock_Daylight", "Airport_Daylight");
-		return Program.BuildMenu();
+		return BuildMenu();
 	}
 
 	[Fact]

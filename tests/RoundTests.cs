@@ -2,44 +2,20 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static Program;
 using Object = UnityEngine.Object;
 
 public class RoundTests : EngineTest
 {
-	private static HUDScript Hud()
-	{
-		HUDScript hud = Obj("HUD").AddComponent<HUDScript>();
-		hud.stuntScore = Obj("stunt", hud.gameObject).AddComponent<TextMesh>().transform;
-		hud.totalScore = Obj("total", hud.gameObject).AddComponent<TextMesh>().transform;
-		return hud;
-	}
-
 	private static string Stunt(HUDScript hud) => hud.stuntScore.GetComponent<TextMesh>().text;
-
-	private static ControlScript Control(CameraScript camera, HUDScript hud)
-	{
-		ControlScript control = Obj("GlobalControl").AddComponent<ControlScript>();
-		control.vehicles = new GameObject[3];
-		for (int i = 0; i < 3; i++)
-		{
-			control.vehicles[i] = Obj("Car" + i);
-			control.vehicles[i].AddComponent<VehicleParent>();
-			control.vehicles[i].AddComponent<Rigidbody>();
-			EngineHost.MakePrefab(control.vehicles[i]);
-		}
-		control.mainCam = camera.transform;
-		control.hud = hud.transform;
-		hud.gameObject.SetActive(false);
-		return control;
-	}
 
 	[Fact]
 	public void ControlSpawnsTheChosenCarAndPutsAFallenCarBack()
 	{
 		Set("currentChosedCarID", 1);
-		CameraScript camera = Obj("Main Camera").AddComponent<CameraScript>();
-		HUDScript hud = Hud();
-		Control(camera, hud);
+		CameraScript camera = BuildCamera().GetComponent<CameraScript>();
+		HUDScript hud = BuildHud();
+		BuildControl(camera.gameObject, hud);
 		Run(0.2f);
 		GameObject car = GameObject.Find("Car1(Clone)");
 		Assert.Equal(new Vector3(0f, 1f, 0f), car.transform.position);
@@ -67,9 +43,9 @@ public class RoundTests : EngineTest
 	[Fact]
 	public void ControlWithoutMenuTurnsTheHudOnOnceTheCameraHasATarget()
 	{
-		CameraScript camera = Obj("cam").AddComponent<CameraScript>();
-		HUDScript hud = Hud();
-		ControlScript control = Control(camera, hud);
+		CameraScript camera = BuildCamera().GetComponent<CameraScript>();
+		HUDScript hud = BuildHud();
+		ControlScript control = BuildControl(camera.gameObject, hud);
 		control.noMenu = true;
 		Run(0.2f);
 		Assert.False(hud.gameObject.activeSelf);
@@ -97,7 +73,7 @@ public class RoundTests : EngineTest
 	public void HudShowsDriftThenJumpAndStoresPoints()
 	{
 		ControlScript.metricUnits = false;
-		HUDScript hud = Hud();
+		HUDScript hud = BuildHud();
 		VehicleParent car = HudCar(hud, 1);
 		Frame();
 		Assert.Equal("Drift: 37 yds", Stunt(hud));
@@ -124,7 +100,7 @@ public class RoundTests : EngineTest
 	public void HudScoreMultiplierFollowsTheCarAndMetricShowsMetres()
 	{
 		ControlScript.metricUnits = true;
-		HUDScript hud = Hud();
+		HUDScript hud = BuildHud();
 		HudCar(hud, 0);
 		Frame();
 		Assert.Equal("Drift: 34 m", Stunt(hud));
@@ -142,21 +118,7 @@ public class RoundTests : EngineTest
 	private static driftGUIScript Round()
 	{
 		EngineHost.SetLevels("Free_Ride", "Menu");
-		GameObject camera = Obj("Main Camera");
-		camera.tag = "MainCamera";
-		camera.AddComponent<Admobadsscript2>();
-		camera.AddComponent<AudioListener>();
-		driftGUIScript gui = Obj("GUI").AddComponent<driftGUIScript>();
-		gui.adsObj = camera;
-		gui.driftGUIWidget = Obj("drift");
-		gui.menuWidget = Obj("menu");
-		gui.gameEndStatusWidget = Obj("end");
-		gui.driftCounter = Label("counter");
-		gui.scoreLabel = Label("score");
-		gui.timerWidget = Label("timer");
-		gui.totalDriftPoints = Label("points");
-		gui.driftStatusLabel = Label("rating");
-		return gui;
+		return BuildDriftGui(BuildCamera());
 	}
 
 	private static int Ads() => GameObject.Find("Main Camera").GetComponent<Admobadsscript2>().intersRequests;
@@ -238,7 +200,7 @@ public class RoundTests : EngineTest
 		Assert.False(gui.adsObj.GetComponent<AudioListener>().enabled);
 		Assert.Equal(1, gui.adsObj.GetComponent<Admobadsscript2>().intersRequests);
 		Assert.Equal("Free_Ride", Application.loadedLevelName);
-		Assert.Null(GameObject.Find("GUI"));
+		Assert.Null(GameObject.Find("UI Root"));
 
 		gui = Round();
 		Frame();
@@ -254,19 +216,10 @@ public class RoundTests : EngineTest
 		{
 			EngineHost.Reset();
 			Set("musicStatus_", music);
-			GameObject camera = Obj("cam");
-			camera.AddComponent<AudioListener>().enabled = false;
-			camera.AddComponent<AudioSource>().enabled = music == 1;
-			gameStarterCounter counter = Obj("counter").AddComponent<gameStarterCounter>();
-			counter.cam = camera;
-			counter.loadingWidget = Label("loading");
-			GameObject labels = Label("labels");
-			counter.CounterLabels = new GameObject[4];
-			for (int i = 0; i < 4; i++)
-			{
-				counter.CounterLabels[i] = Label("label" + i, labels);
-				counter.CounterLabels[i].GetComponent<UILabel>().alpha = 0f;
-			}
+			GameObject camera = BuildCamera();
+			camera.GetComponent<AudioListener>().enabled = false;
+			camera.GetComponent<AudioSource>().enabled = music == 1;
+			gameStarterCounter counter = BuildCounter(camera);
 			Frame();
 			Run(1.2f);
 			Assert.False(camera.GetComponent<AudioListener>().enabled);
@@ -282,7 +235,7 @@ public class RoundTests : EngineTest
 				Assert.Equal(0f, Alpha(counter.CounterLabels[order[(step + 3) % 4]]));
 				Run(step < 3 ? 1f : 0.5f);
 			}
-			Assert.Equal(0f, Alpha(labels));
+			Assert.Equal(0f, Alpha(counter.CounterLabels[0].transform.parent.gameObject));
 			Assert.Equal(1f, Alpha(counter.CounterLabels[3]));
 			Run(0.75f);
 			Assert.Equal(0f, Alpha(counter.CounterLabels[3]));
@@ -304,24 +257,10 @@ public class RoundTests : EngineTest
 		}
 	}
 
-	private static guiButtons_JS Controls()
-	{
-		guiButtons_JS controls = Obj("controls").AddComponent<guiButtons_JS>();
-		controls.gas_Button = Obj("gas");
-		controls.brake_Button = Obj("brake");
-		controls.rightAxis_Button = Obj("right");
-		controls.leftAxis_Button = Obj("left");
-		foreach (GameObject button in new[] { controls.gas_Button, controls.brake_Button, controls.rightAxis_Button, controls.leftAxis_Button })
-		{
-			button.SetActive(false);
-		}
-		return controls;
-	}
-
 	[Fact]
 	public void TouchControlsSetTheCarFlags()
 	{
-		guiButtons_JS controls = Controls();
+		guiButtons_JS controls = BuildTouchControls();
 		Frame();
 		Assert.Equal(1, Pref("controlType_"));
 		Assert.True(controls.gas_Button.activeSelf && controls.brake_Button.activeSelf && controls.rightAxis_Button.activeSelf && controls.leftAxis_Button.activeSelf);
@@ -342,7 +281,7 @@ public class RoundTests : EngineTest
 	[Fact]
 	public void HandbrakeHoldsForOneShortWaitUntilReleased()
 	{
-		guiButtons_JS controls = Controls();
+		guiButtons_JS controls = BuildTouchControls();
 		Frame();
 		controls.EbrakePedal_Press();
 		Assert.Equal(1, Pref("ehandbrakeSound"));

@@ -167,7 +167,6 @@ namespace UnityEngine
         public Material material
         {
             get { return ownMaterial ?? (ownMaterial = new Material()); }
-            set { ownMaterial = value; }
         }
     }
 
@@ -192,7 +191,6 @@ namespace UnityEngine
         public Mesh mesh
         {
             get { return ownMesh ?? (ownMesh = new Mesh()); }
-            set { ownMesh = value; }
         }
     }
 

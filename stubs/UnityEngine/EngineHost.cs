@@ -290,12 +290,8 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour behaviour in Live())
             {
-                if (Alive(behaviour))
+                if (behaviour.started && Alive(behaviour))
                 {
-                    if (!behaviour.started)
-                    {
-                        continue;
-                    }
                     Send(behaviour, message);
                 }
             }
