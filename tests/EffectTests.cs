@@ -152,6 +152,8 @@ public class EffectTests : EngineTest
 		List<OutlineGlowRenderer> list = new List<OutlineGlowRenderer> { near, far };
 		list.Sort(new OutlineGlowRendererSort());
 		Assert.Same(far, list[0]);
+		far.transform.position = new Vector3(0f, 0f, 5f);
+		Assert.Equal(0, new OutlineGlowRendererSort().Compare(near, far));
 	}
 
 	[Fact]

@@ -19,7 +19,7 @@ public class OutlineGlowRendererSort : IComparer<OutlineGlowRenderer>
         float distanceY = (y.transform.position - cameraPos).magnitude;
         int tmp = 1;
         // Farther renderers compare as smaller, so sorting puts them first, drawing back to front.
-        tmp = (distanceX > distanceY) ? -1 : 1;
+        tmp = (distanceX > distanceY) ? -1 : (distanceX < distanceY) ? 1 : 0;
         return tmp;
     }
 }
