@@ -198,6 +198,10 @@ public class EffectTests : EngineTest
 		}
 		Frame();
 		Assert.False(hud.activeSelf || car.activeSelf || debug.envirolist[0].activeSelf || debug.envirolist[1].activeSelf);
+		EngineHost.Click("HUD");
+		EngineHost.Click("aracKomple");
+		Frame();
+		Assert.True(hud.activeSelf && car.activeSelf);
 		EngineHost.Click("refresh");
 		Frame();
 		Assert.False(debug.gameObject);

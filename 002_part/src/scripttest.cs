@@ -3,6 +3,8 @@ using UnityEngine;
 public class scripttest : MonoBehaviour {
 
 	public GameObject[] envirolist;
+	// What the buttons hid, since Find no longer finds an inactive object to show it again.
+	GameObject mainCamera, hud, uiRoot, globalControl, axleRear, axleFront, car, carWheel;
 	// Use this for initialization
 	void Start () {
 	
@@ -20,31 +22,35 @@ public class scripttest : MonoBehaviour {
 	/// </summary>
 	void OnGUI(){
 		if(GUI.Button(new Rect(200,10,100,40),"Main Camera")){
-			if(GameObject.Find("Main Camera").gameObject){
-				GameObject.Find("Main Camera").gameObject.SetActive(false);
-			}else{
-				GameObject.Find("Main Camera").gameObject.SetActive(true);
+			if(GameObject.Find("Main Camera")){
+				mainCamera = GameObject.Find("Main Camera");
+				mainCamera.SetActive(false);
+			}else if(mainCamera){
+				mainCamera.SetActive(true);
 			}
 		}
 		if(GUI.Button(new Rect(200,50,100,40),"HUD")){
-			if(GameObject.Find("HUD").gameObject){
-				GameObject.Find("HUD").gameObject.SetActive(false);
-			}else{
-				GameObject.Find("HUD").gameObject.SetActive(true);
+			if(GameObject.Find("HUD")){
+				hud = GameObject.Find("HUD");
+				hud.SetActive(false);
+			}else if(hud){
+				hud.SetActive(true);
 			}
 		}
 		if(GUI.Button(new Rect(200,90,100,40),"UI ROOT")){
-			if(GameObject.Find("UI ROOT").gameObject){
-				GameObject.Find("UI ROOT").gameObject.SetActive(false);
-			}else{
-				GameObject.Find("UI ROOT").gameObject.SetActive(true);
+			if(GameObject.Find("UI ROOT")){
+				uiRoot = GameObject.Find("UI ROOT");
+				uiRoot.SetActive(false);
+			}else if(uiRoot){
+				uiRoot.SetActive(true);
 			}
 		}
 		if(GUI.Button(new Rect(200,130,100,40),"GlobalControl")){
-			if(GameObject.Find("GlobalControl").gameObject){
-				GameObject.Find("GlobalControl").gameObject.SetActive(false);
-			}else{
-				GameObject.Find("GlobalControl").gameObject.SetActive(true);
+			if(GameObject.Find("GlobalControl")){
+				globalControl = GameObject.Find("GlobalControl");
+				globalControl.SetActive(false);
+			}else if(globalControl){
+				globalControl.SetActive(true);
 			}
 		}
 		// Deactivates every envirolist entry. No button here turns them back on.
@@ -56,26 +62,29 @@ public class scripttest : MonoBehaviour {
 			}
 		}
 		if(GUI.Button(new Rect(100,10,100,40),"arkaTekerler")){
-			if(GameObject.Find("axlerear").gameObject){
-				GameObject.Find("axlerear").gameObject.SetActive(false);
-			}else{
-				GameObject.Find("axlerear").gameObject.SetActive(true);
+			if(GameObject.Find("axlerear")){
+				axleRear = GameObject.Find("axlerear");
+				axleRear.SetActive(false);
+			}else if(axleRear){
+				axleRear.SetActive(true);
 			}
 		}
 		if(GUI.Button(new Rect(100,50,100,40),"onTekerler")){
-			if(GameObject.Find("axlefront").gameObject){
-				GameObject.Find("axlefront").gameObject.SetActive(false);
-			}else{
-				GameObject.Find("axlefront").gameObject.SetActive(true);
+			if(GameObject.Find("axlefront")){
+				axleFront = GameObject.Find("axlefront");
+				axleFront.SetActive(false);
+			}else if(axleFront){
+				axleFront.SetActive(true);
 			}
 		}
 		if(GUI.Button(new Rect(100,90,100,40),"aracKomple")){
 			// Matches only the instance named "Car0(Clone)", i.e. a spawned copy of a prefab named
 			// Car0.
-			if(GameObject.Find("Car0(Clone)").gameObject){
-				GameObject.Find("Car0(Clone)").gameObject.SetActive(false);
-			}else{
-				GameObject.Find("Car0(Clone)").gameObject.SetActive(true);
+			if(GameObject.Find("Car0(Clone)")){
+				car = GameObject.Find("Car0(Clone)");
+				car.SetActive(false);
+			}else if(car){
+				car.SetActive(true);
 			}
 		}
 		// Reloads the current scene by name, resetting its state.
@@ -83,10 +92,11 @@ public class scripttest : MonoBehaviour {
 			Application.LoadLevel(Application.loadedLevelName);
 		}
 		if(GUI.Button(new Rect(100,170,100,40),"carwheel")){
-			if(GameObject.Find("carwheel").gameObject){
-				GameObject.Find("carwheel").gameObject.SetActive(false);
-			}else{
-				GameObject.Find("carwheel").gameObject.SetActive(true);
+			if(GameObject.Find("carwheel")){
+				carWheel = GameObject.Find("carwheel");
+				carWheel.SetActive(false);
+			}else if(carWheel){
+				carWheel.SetActive(true);
 			}
 		}
 	}
