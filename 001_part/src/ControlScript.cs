@@ -197,8 +197,8 @@ public class ControlScript : MonoBehaviour
 
     public virtual void Update()
     {
-        // Scaled by timeScale so timers built on delta slow down with slow motion.
-        delta = Time.deltaTime * 1000f * Time.timeScale;
+        // Time.deltaTime is already scaled by timeScale, so timers built on delta slow down with slow motion.
+        delta = Time.deltaTime * 1000f;
         frameDelta = Time.deltaTime * 1000f;
         if ((bool)newVehicle)
         {
