@@ -12,7 +12,7 @@ public class WaterScript : MonoBehaviour
 		forceFactor = 1;
 	}
 
-	public new void OnTriggerStay(Collider trig)
+	public void OnTriggerStay(Collider trig)
 	{
 		// With ignoreWheelColliders set, each force below is tripled, since wheel parts that would
 		// share the load are skipped.
@@ -40,7 +40,7 @@ public class WaterScript : MonoBehaviour
 		}
 	}
 
-	public new void Main()
+	public void Main()
 	{
 	}
 

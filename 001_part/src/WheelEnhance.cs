@@ -19,7 +19,7 @@ public class WheelEnhance : MonoBehaviour
 	{
 	}
 
-	public new void Start()
+	public void Start()
 	{
 		// Repeats the values set in Main; both must read grip and wideFric before any frame uses
 		// the material.
@@ -27,7 +27,7 @@ public class WheelEnhance : MonoBehaviour
 		mat.staticFriction2 = wheelColScript.grip * wheelColScript.wideFric * 0.5f;
 	}
 
-	public new void FixedUpdate()
+	public void FixedUpdate()
 	{
 		float steerAngle = wheelCol.steerAngle;
 		Vector3 angles = transform.localEulerAngles;
@@ -66,7 +66,7 @@ public class WheelEnhance : MonoBehaviour
 		}
 	}
 
-	public new void Main()
+	public void Main()
 	{
 		// Requires the parent to hold CarWheelColScript and WheelCollider, and this object a
 		// CapsuleCollider.

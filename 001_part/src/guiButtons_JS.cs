@@ -14,7 +14,7 @@ public class guiButtons_JS : MonoBehaviour
 	public GameObject leftAxis_Button;
 	public bool canBrakeWork;
 
-	public new void Start()
+	public void Start()
 	{
 		// Forces control type 1, so the type 0 branch never runs.
 		PlayerPrefs.SetInt("controlType_", 1);
@@ -33,7 +33,7 @@ public class guiButtons_JS : MonoBehaviour
 		canBrakeWork = true;
 	}
 
-	public new void Update()
+	public void Update()
 	{
 	}
 
@@ -41,34 +41,34 @@ public class guiButtons_JS : MonoBehaviour
 	/// prefaccelSet holds 1 for gas, -1 for brake, 0 released; releasing either pedal clears it
 	/// even while the other is held.
 	/// </summary>
-	public new void gasPedal_Press()
+	public void gasPedal_Press()
 	{
 		PlayerPrefs.SetInt("prefaccelSet", 1);
 	}
 
-	public new void gasPedal_Relaese()
+	public void gasPedal_Relaese()
 	{
 		PlayerPrefs.SetInt("prefaccelSet", 0);
 		PlayerPrefs.SetInt("cuffSound", 1);
 	}
 
-	public new void brakePedal_Press()
+	public void brakePedal_Press()
 	{
 		PlayerPrefs.SetInt("prefaccelSet", -1);
 	}
 
-	public new void brakePedal_Relaese()
+	public void brakePedal_Relaese()
 	{
 		PlayerPrefs.SetInt("prefaccelSet", 0);
 	}
 
-	public new void EbrakePedal_Press()
+	public void EbrakePedal_Press()
 	{
 		PlayerPrefs.SetInt("ehandbrakeSound", 1);
 		StartCoroutine_Auto(ebrakeFakeSet());
 	}
 
-	public new void EbrakePedal_Relaese()
+	public void EbrakePedal_Relaese()
 	{
 		PlayerPrefs.SetInt("prefEbrakeSet", 0);
 		canBrakeWork = true;
@@ -78,7 +78,7 @@ public class guiButtons_JS : MonoBehaviour
 	/// Sets prefEbrakeSet for one short wait only, then clears it; further presses do nothing until
 	/// release resets canBrakeWork.
 	/// </summary>
-	public new IEnumerator ebrakeFakeSet()
+	public IEnumerator ebrakeFakeSet()
 	{
 		if (canBrakeWork)
 		{
@@ -89,43 +89,43 @@ public class guiButtons_JS : MonoBehaviour
 		PlayerPrefs.SetInt("prefEbrakeSet", 0);
 	}
 
-	public new void BoostPedal_Press()
+	public void BoostPedal_Press()
 	{
 		PlayerPrefs.SetInt("prefBoostSet", 1);
 	}
 
-	public new void BoostPedal_Relaese()
+	public void BoostPedal_Relaese()
 	{
 		PlayerPrefs.SetInt("prefBoostSet", 0);
 	}
 
-	public new void RightPedal_Press()
+	public void RightPedal_Press()
 	{
 		PlayerPrefs.SetInt("prefSteerRightSet", 1);
 	}
 
-	public new void RightPedal_Relaese()
+	public void RightPedal_Relaese()
 	{
 		PlayerPrefs.SetInt("prefSteerRightSet", 0);
 	}
 
-	public new void LeftPedal_Press()
+	public void LeftPedal_Press()
 	{
 		PlayerPrefs.SetInt("prefSteerLeftSet", 1);
 	}
 
-	public new void LeftPedal_Relaese()
+	public void LeftPedal_Relaese()
 	{
 		PlayerPrefs.SetInt("prefSteerLeftSet", 0);
 	}
 
-	public new void CameraChangeButton()
+	public void CameraChangeButton()
 	{
 		// Flag is raised here only; clearing it is left to whoever reads it.
 		PlayerPrefs.SetInt("yavdegistir", 1);
 	}
 
-	public new void Main()
+	public void Main()
 	{
 	}
 
