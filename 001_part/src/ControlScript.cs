@@ -1,8 +1,5 @@
-using Boo.Lang.Runtime;
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Holds the per-frame timing, input names and spawn settings as statics, so other scripts read

@@ -1,8 +1,5 @@
-using Boo.Lang.Runtime;
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class HUDScript : MonoBehaviour
@@ -101,12 +98,12 @@ public class HUDScript : MonoBehaviour
         {
             // A drift shows its distance; a jump shows the larger of distance and height, both
             // rounded to whole units.
-            stuntScoreText.text = RuntimeServices.op_Addition(stuntIndicate, (!(stuntIndicate == "Drift: ")) ? RuntimeServices.op_Addition(Mathf.Round(Mathf.Max(targetScript.airDistance, targetScript.airHeight) * distUnit).ToString("n0"), distUnit2) : RuntimeServices.op_Addition(Mathf.Round(targetScript.driftDist * distUnit).ToString("n0"), distUnit2));
+            stuntScoreText.text = stuntIndicate + ((!(stuntIndicate == "Drift: ")) ? Mathf.Round(Mathf.Max(targetScript.airDistance, targetScript.airHeight) * distUnit).ToString("n0") + distUnit2 : Mathf.Round(targetScript.driftDist * distUnit).ToString("n0") + distUnit2);
             // Drift points are stored as twice the rounded shown distance: 37 yds stores 74.
             PlayerPrefs.SetInt("currentDriftPoint_", (int)(Mathf.Round(targetScript.driftDist * distUnit) * 2f));
             PlayerPrefs.SetString("currentSDriftPoint_", Mathf.Round(targetScript.driftDist * distUnit).ToString("n0"));
         }
-        totalScoreText.text = RuntimeServices.op_Addition("Score: ", targetScript.score.ToString("n0"));
+        totalScoreText.text = "Score: " + targetScript.score.ToString("n0");
         // The saved score is multiplied by 2, 4 or 8 depending on the car; other IDs leave the old
         // value.
         if (PlayerPrefs.GetInt("currentChosedCarID") == 0)
