@@ -181,11 +181,11 @@ public class ControlScript : MonoBehaviour
         tireMarkTime = tireMarkTimeSet;
         // Without a camera camScript stays null, and the spawn in OnGUI then fails when it assigns
         // the target.
-        if ((bool)cam)
+        if (cam)
         {
             camScript = (CameraScript)cam.GetComponent(typeof(CameraScript));
         }
-        if ((bool)hud)
+        if (hud)
         {
             hudScript = (HUDScript)hud.GetComponent(typeof(HUDScript));
         }
@@ -197,7 +197,7 @@ public class ControlScript : MonoBehaviour
         // Time.deltaTime is already scaled by timeScale, so timers built on delta slow down with slow motion.
         delta = Time.deltaTime * 1000f;
         frameDelta = Time.deltaTime * 1000f;
-        if ((bool)newVehicle)
+        if (newVehicle)
         {
             // Falling below fallLimit puts the car back at the spawn point; velocities are zeroed
             // so it does not keep falling speed.
@@ -211,9 +211,9 @@ public class ControlScript : MonoBehaviour
         }
         // With the menu off, the HUD turns on once the camera has a target; camScript must exist
         // here or this line throws.
-        if ((bool)hud && noMenu && !noHud && !hud.gameObject.activeSelf && (bool)camScript.target)
+        if (hud && noMenu && !noHud && !hud.gameObject.activeSelf && camScript.target)
         {
-            hud.gameObject.SetActive(value: true);
+            hud.gameObject.SetActive(true);
             hudScript.target = camScript.target;
             hudScript.Start();
         }
@@ -245,7 +245,7 @@ public class ControlScript : MonoBehaviour
             }
             // Spawns at the inspector values, not the statics, which hold the same values only
             // once Start has run.
-            newVehicle = (GameObject)UnityEngine.Object.Instantiate(vehicle, spawnPointSet, Quaternion.LookRotation(spawnRotation, Vector3.up));
+            newVehicle = (GameObject)Instantiate(vehicle, spawnPointSet, Quaternion.LookRotation(spawnRotation, Vector3.up));
             newVehicleScript = (VehicleParent)newVehicle.GetComponent(typeof(VehicleParent));
             newVehicleScript.autoShift = automaticShift;
             // Boost type is always 1, whatever was selected.
@@ -254,9 +254,9 @@ public class ControlScript : MonoBehaviour
             camScript.target = newVehicle.transform;
             // Start is called again so the camera picks up the new target.
             camScript.Start();
-            if ((bool)hud && !noHud)
+            if (hud && !noHud)
             {
-                hud.gameObject.SetActive(value: true);
+                hud.gameObject.SetActive(true);
                 hudScript.target = newVehicle.transform;
                 // The HUD's Start is re-run so it finds the car's VehicleParent and reads the unit
                 // settings.

@@ -23,8 +23,8 @@ public class SparkScript : MonoBehaviour
                 wheelScript = (CarWheelScript)target.GetComponent(typeof(CarWheelScript));
                 return;
             }
-            base.transform.position = ((CarWheelScript)target.GetComponent(typeof(CarWheelScript))).sparkPos;
-            base.transform.rotation = ((CarWheelScript)target.GetComponent(typeof(CarWheelScript))).sparkRot;
+            transform.position = ((CarWheelScript)target.GetComponent(typeof(CarWheelScript))).sparkPos;
+            transform.rotation = ((CarWheelScript)target.GetComponent(typeof(CarWheelScript))).sparkRot;
         }
     }
 

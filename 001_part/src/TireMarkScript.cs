@@ -28,7 +28,7 @@ public class TireMarkScript : MonoBehaviour
         meshFil = (MeshFilter)GetComponent(typeof(MeshFilter));
         if (isSmooth)
         {
-            base.renderer.material.mainTexture = smoothTexture;
+            renderer.material.mainTexture = smoothTexture;
         }
     }
 
@@ -47,8 +47,7 @@ public class TireMarkScript : MonoBehaviour
         // first frame.
         if (timer <= 0f)
         {
-            alph = default(float);
-            col = new Color[meshFil.mesh.colors.Length];
+            alph = 0f;
             col = meshFil.mesh.colors;
             for (int i = 0; i < col.Length; i++)
             {
@@ -64,7 +63,7 @@ public class TireMarkScript : MonoBehaviour
         // alph holds the highest alpha left; it stays 1 until fading starts.
         if (alph <= 0f && done)
         {
-            UnityEngine.Object.Destroy(base.gameObject);
+            Destroy(gameObject);
         }
     }
 

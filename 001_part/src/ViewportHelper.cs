@@ -9,9 +9,7 @@ public class ViewportHelper : MonoBehaviour
     /// </summary>
     public static Vector2 NormalViewPos(Vector2 pos)
     {
-        Vector2 result = default(Vector2);
-        result = new Vector2(pos.x * (float)Screen.width, pos.y * (float)Screen.height);
-        return result;
+        return new Vector2(pos.x * Screen.width, pos.y * Screen.height);
     }
 
     public virtual void Main()

@@ -15,10 +15,6 @@ public class WheelEnhance : MonoBehaviour
 	CarWheelColScript wheelColScript;
 	WheelCollider wheelCol;
 
-	public WheelEnhance()
-	{
-	}
-
 	public void Start()
 	{
 		// Repeats the values set in Main; both must read grip and wideFric before any frame uses
@@ -57,8 +53,8 @@ public class WheelEnhance : MonoBehaviour
 			}
 			else
 			{
-				mat.dynamicFriction = (float)0;
-				mat.staticFriction = (float)0;
+				mat.dynamicFriction = 0f;
+				mat.staticFriction = 0f;
 				// Minimum combine with zero friction leaves the wheel collider alone to handle
 				// grip.
 				mat.frictionCombine = PhysicMaterialCombine.Minimum;

@@ -17,9 +17,7 @@ public class OutlineGlowRendererSort : IComparer<OutlineGlowRenderer>
         }
         float distanceX = (x.transform.position - cameraPos).magnitude;
         float distanceY = (y.transform.position - cameraPos).magnitude;
-        int tmp = 1;
         // Farther renderers compare as smaller, so sorting puts them first, drawing back to front.
-        tmp = (distanceX > distanceY) ? -1 : (distanceX < distanceY) ? 1 : 0;
-        return tmp;
+        return (distanceX > distanceY) ? -1 : (distanceX < distanceY) ? 1 : 0;
     }
 }

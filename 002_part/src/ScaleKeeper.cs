@@ -12,7 +12,7 @@ public class ScaleKeeper : MonoBehaviour {
     void Update()
     {
         // Width 500 gives 200 + 500/2.5 = 400 on every axis.
-        transform.localScale = Vector3.one * preScale + Vector3.one * (parentWidget.width / 2.5f); ;
+        transform.localScale = Vector3.one * preScale + Vector3.one * (parentWidget.width / 2.5f);
     }
 
 }
