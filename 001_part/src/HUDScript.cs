@@ -26,7 +26,7 @@ public class HUDScript : MonoBehaviour
 
     private float distUnit;
 
-    private string distUnit2;
+    private string distUnitName;
 
     private float speedUnit;
 
@@ -39,7 +39,7 @@ public class HUDScript : MonoBehaviour
         // Yards per metre when imperial; speedUnit turns metres per second into mph (2.237) or
         // km/h.
         distUnit = ((!ControlScript.metricUnits) ? 1.094f : 1f);
-        distUnit2 = ((!ControlScript.metricUnits) ? " yds" : " m");
+        distUnitName = ((!ControlScript.metricUnits) ? " yds" : " m");
         speedUnit = ((!ControlScript.metricUnits) ? 2.237f : 3.599f);
     }
 
@@ -98,7 +98,7 @@ public class HUDScript : MonoBehaviour
         {
             // A drift shows its distance; a jump shows the larger of distance and height, both
             // rounded to whole units.
-            stuntScoreText.text = stuntIndicate + ((!(stuntIndicate == "Drift: ")) ? Mathf.Round(Mathf.Max(targetScript.airDistance, targetScript.airHeight) * distUnit).ToString("n0") + distUnit2 : Mathf.Round(targetScript.driftDist * distUnit).ToString("n0") + distUnit2);
+            stuntScoreText.text = stuntIndicate + ((!(stuntIndicate == "Drift: ")) ? Mathf.Round(Mathf.Max(targetScript.airDistance, targetScript.airHeight) * distUnit).ToString("n0") + distUnitName : Mathf.Round(targetScript.driftDist * distUnit).ToString("n0") + distUnitName);
             // Drift points are stored as twice the rounded shown distance: 37 yds stores 74.
             PlayerPrefs.SetInt("currentDriftPoint_", (int)(Mathf.Round(targetScript.driftDist * distUnit) * 2f));
             PlayerPrefs.SetString("currentSDriftPoint_", Mathf.Round(targetScript.driftDist * distUnit).ToString("n0"));

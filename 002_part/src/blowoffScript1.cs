@@ -28,8 +28,8 @@ public class blowoffScript1 : MonoBehaviour {
           /// to about 0.227 seconds, and they stretch or stop with Time.timeScale.
           /// </summary>
           IEnumerator blowoff() {
-              int asd = Random.Range(0,2);
-              if(asd==0){this.audio.PlayOneShot(pitpit);}
+              int soundChoice = Random.Range(0,2);
+              if(soundChoice==0){this.audio.PlayOneShot(pitpit);}
               else{this.audio.PlayOneShot(pitpit2);}
               gameObject.renderer.material.mainTexture = blowoff1;
               yield return new WaitForSeconds(0.025f);

@@ -236,9 +236,9 @@ public class menuScript : MonoBehaviour {
 	/// <summary>
 	/// Loads by scene name after 0.8 s; the name must be in the build.
 	/// </summary>
-	IEnumerator levelyukle(string l){
+	IEnumerator levelyukle(string levelName){
 	yield return new WaitForSeconds(0.8f);
-	Application.LoadLevel(l);
+	Application.LoadLevel(levelName);
 	}
 	public void freeRideMapButton(){
 	kapa1.gameObject.SetActive(false);
