@@ -194,7 +194,8 @@ public class ControlScript : MonoBehaviour
 
     public virtual void Update()
     {
-        // Time.deltaTime is already scaled by timeScale, so timers built on delta slow down with slow motion.
+        // Time.deltaTime is already scaled by timeScale, so timers built on delta slow down with slow
+        // motion.
         delta = Time.deltaTime * 1000f;
         frameDelta = Time.deltaTime * 1000f;
         if (newVehicle)
